@@ -114,4 +114,9 @@ namespace PRIRETIA.ACE.DEM.Foundation
         IDEMI GetIDEMI(string demInterfaceName_);
     }
 
+    // Base of every interface that a DEM hands out through GetIDEMI
+    public interface IDEMI
+    {
+    }
+
 }
