@@ -37,19 +37,19 @@ namespace PRIRETIA.ACE.DEM.Foundation
         protected abstract void UnloadMe();
 
         /// <summary>
-        /// UnloadMe runs under the lock, so creating a module inside it changes the list
-        /// mid-enumeration and throws.
+        /// Each module leaves the list before its UnloadMe runs, so one created meanwhile is unloaded
+        /// in its turn, and an exception leaves listed only the modules not yet reached.
         /// </summary>
         public static void UnloadAll()
         {
             lock (LockDemList)
             {
-                foreach (DEMFoundationBase demBase in DemList)
+                while (DemList.Count > 0)
                 {
+                    DEMFoundationBase demBase = DemList[0];
+                    DemList.RemoveAt(0);
                     demBase.UnloadMe();
                 }
-                // Reached only if every UnloadMe returns; an exception leaves all modules listed.
-                DemList.Clear();
             }
         }
 

@@ -26,4 +26,25 @@ public class UnloadAllTests
         DEMFoundationBase.UnloadAll();
         Assert.Equal(new[] { 1, 1 }, new[] { a.Unloads, b.Unloads });
     }
+
+    [Fact]
+    public void UnloadsModuleCreatedDuringUnload()
+    {
+        DEMFoundationBase.UnloadAll();
+        Module created = null;
+        new Module { OnUnload = () => created = new Module() };
+        DEMFoundationBase.UnloadAll();
+        Assert.Equal(1, created.Unloads);
+    }
+
+    [Fact]
+    public void ThrowingUnloadLeavesOnlyModulesNotReached()
+    {
+        DEMFoundationBase.UnloadAll();
+        Exception thrown = new Exception();
+        Module a = new Module(), b = new Module { OnUnload = () => throw thrown }, c = new Module();
+        Assert.Same(thrown, Assert.Throws<Exception>(DEMFoundationBase.UnloadAll));
+        DEMFoundationBase.UnloadAll();
+        Assert.Equal(new[] { 1, 1, 1 }, new[] { a.Unloads, b.Unloads, c.Unloads });
+    }
 }
