@@ -59,12 +59,12 @@ namespace PRIRETIA.ACE.DEM.Foundation
 
     public class RecoverableDEMException : ApplicationException
     {
-        private static string _DefaultExceptionString = "DEM Exception";
+        private static string DefaultExceptionString = "DEM Exception";
 
         #region Constructors
 
         public RecoverableDEMException()
-            : base(_DefaultExceptionString)
+            : base(DefaultExceptionString)
         {
         }
 
